@@ -106,6 +106,12 @@ public class MPlatform_Achievements : MonoBehaviour
 	}
 
 	public void ShowAllAchievements () {
+		// On iOS the achievements are Game Center's: sign in first, and OnGameCenterReInit shows them.
+		if (Application.platform == RuntimePlatform.IPhonePlayer) {
+			GameCenterManager.OnAuthFinished += OnGameCenterReInit;
+			GameCenterManager.Init();
+			return;
+		}
 		// A null player means the user is not signed in to Google Play, so a message key is shown
 		// instead of the achievements UI.
 		if (GooglePlayManager.Instance.player != null) {
