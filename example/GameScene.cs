@@ -48,19 +48,10 @@ public class GameScene
     public void OfferLiveOp(LiveOp liveOp, string type, float secondsLeft)
     {
         LiveOpsController.instance.currentLiveOp = liveOp;
-        if (Main.currentScene == Renmera_script.LEVELS.HOME)
-        {
-            Main.PData.LiveOpCurrentType = type;
-            Main.PData.LiveOpCurrentTime = secondsLeft;
-            Main.PData.LiveOpCurrentShow = true;
-        }
-        else
-        {
-            EventLevel eventLevel = Main.PData.EventLevels[Main.levelID];
-            eventLevel.LiveOpCurrentType = type;
-            eventLevel.LiveOpCurrentTime = secondsLeft;
-            eventLevel.LiveOpCurrentShow = true;
-        }
+        LiveOpData data = Main.currentScene == Renmera_script.LEVELS.HOME ? Main.PData : (LiveOpData)Main.PData.EventLevels[Main.levelID];
+        data.LiveOpCurrentType = type;
+        data.LiveOpCurrentTime = secondsLeft;
+        data.LiveOpCurrentShow = true;
         LiveOpCard.SettingTansforms(PanelEmpty, Investments, InvestmentsIPAD, Diamonds, DiamondsIPAD, Main);
         LiveOpCard.PrepareLiveOp();
         LiveOpCard.CheckLiveOp();

@@ -24,18 +24,9 @@ public class LiveOpsController : MonoBehaviour
 
     void Update()
     {
-        PlayerData data = MainController.instance.PData;
-        if (MainController.instance.currentScene == Renmera_script.LEVELS.HOME)
-        {
-            if (data.LiveOpCurrentShow && data.LiveOpCurrentTime > 0)
-                data.LiveOpCurrentTime -= Time.deltaTime;
-        }
-        else
-        {
-            EventLevel level = data.EventLevels[MainController.instance.levelID];
-            if (level.LiveOpCurrentShow && level.LiveOpCurrentTime > 0)
-                level.LiveOpCurrentTime -= Time.deltaTime;
-        }
+        LiveOpData data = MainController.instance.currentScene == Renmera_script.LEVELS.HOME ? MainController.instance.PData : (LiveOpData)MainController.instance.PData.EventLevels[MainController.instance.levelID];
+        if (data.LiveOpCurrentShow && data.LiveOpCurrentTime > 0)
+            data.LiveOpCurrentTime -= Time.deltaTime;
     }
 
     /// <summary>
@@ -59,12 +50,7 @@ public class LiveOpsController : MonoBehaviour
     /// </summary>
     public void ResetPDataLiveOp()
     {
-        PlayerData data = MainController.instance.PData;
-        data.LiveOpCurrentTime = 0;
-        data.LiveOpCurrentType = null;
-        data.LiveOpCurrentBuyed = false;
-        data.LiveOpCurrentShow = false;
-        this.boolLiveOpReady = false;
+        this.ResetLiveOpData(MainController.instance.PData);
     }
 
     /// <summary>
@@ -72,11 +58,15 @@ public class LiveOpsController : MonoBehaviour
     /// </summary>
     public void ResetPDataLiveOp(int levelID)
     {
-        EventLevel level = MainController.instance.PData.EventLevels[levelID];
-        level.LiveOpCurrentTime = 0;
-        level.LiveOpCurrentType = null;
-        level.LiveOpCurrentBuyed = false;
-        level.LiveOpCurrentShow = false;
+        this.ResetLiveOpData(MainController.instance.PData.EventLevels[levelID]);
+    }
+
+    private void ResetLiveOpData(LiveOpData data)
+    {
+        data.LiveOpCurrentTime = 0;
+        data.LiveOpCurrentType = null;
+        data.LiveOpCurrentBuyed = false;
+        data.LiveOpCurrentShow = false;
         this.boolLiveOpReady = false;
     }
 }
