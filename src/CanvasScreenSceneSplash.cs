@@ -36,6 +36,10 @@ public class CanvasScreenSceneSplash : MonoBehaviour {
         _myBGEvent = _myTransform.Find("BackGround_EVENT").gameObject;
         _myLoadingText = _myTransform.Find("TxtLoading").GetComponent<Text>();
         _myLoadingBar = _myTransform.Find("LoadingBar").GetComponent<Image>();
+
+        // Starts hidden with both backgrounds off, here and not in Start, so a Show from another
+        // script's Start stays; callers must pick a background through LoadSceneBackground.
+        Hide();
     }
 	
 	void Start ()
@@ -80,10 +84,6 @@ public class CanvasScreenSceneSplash : MonoBehaviour {
         // The tip is chosen once per Start, so every later showing of this screen repeats the same
         // phrase.
         _myLoadingText.text = new StringBuilder().Append(RandomSplashPhrases[Random.Range(0, RandomSplashPhrases.Length)]).Append("...").ToString();
-
-        // Starts hidden with both backgrounds off; callers must pick a background through
-        // LoadSceneBackground.
-        Hide();
     }
 
     public void Show()

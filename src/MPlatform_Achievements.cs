@@ -106,8 +106,10 @@ public class MPlatform_Achievements : MonoBehaviour
 	}
 
 	public void ShowAllAchievements () {
-		// On iOS the achievements are Game Center's: sign in first, and OnGameCenterReInit shows them.
+		// On iOS the achievements are Game Center's: sign in first, and OnGameCenterReInit shows them
+		// once, however many taps came before the sign-in answered.
 		if (Application.platform == RuntimePlatform.IPhonePlayer) {
+			GameCenterManager.OnAuthFinished -= OnGameCenterReInit;
 			GameCenterManager.OnAuthFinished += OnGameCenterReInit;
 			GameCenterManager.Init();
 			return;
@@ -149,8 +151,9 @@ public class MPlatform_Achievements : MonoBehaviour
 		// With no signed-in Google Play player, the unlock is dropped silently: it is not queued
 		// or retried and nothing is saved.
 		if(GooglePlayManager.Instance.player != null) {
-			// The handler is added on every call and only removed when a result arrives. Calling
-			// this twice before a result comes back subscribes it twice.
+			// The handler is removed before it is added, so it is subscribed once however many
+			// unlocks are in flight, and it stays subscribed to save each of their results.
+			GooglePlayManager.ActionAchievementUpdated -= OnAchievementUpdated;
 			GooglePlayManager.ActionAchievementUpdated += OnAchievementUpdated;
 			GooglePlayManager.Instance.UnlockAchievementById( achvID );
 		}
@@ -168,12 +171,9 @@ public class MPlatform_Achievements : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Unsubscribes on every result. If several unlocks are in flight, the first result to arrive
-	/// removes the handler, and the later results are not saved.
+	/// Stays subscribed, so when several unlocks are in flight each result is saved.
 	/// </summary>
 	void OnAchievementUpdated(GP_AchievementResult result) {
-		GooglePlayManager.ActionAchievementUpdated -= OnAchievementUpdated;
-
 		if(result.IsSucceeded) {
 			// The unlock is only written to saved progress after Google Play confirms it, so a
 			// failed unlock leaves the saved flag unchanged.

@@ -1,5 +1,6 @@
 // Stand-in for Google Play Games (the mobile-native plugin's GooglePlayManager): no Google
-// service. player is null until SignIn; the achievements unlocked are kept in memory.
+// service. player is null until SignIn; the achievements unlocked are kept in memory. With the
+// setting answerLater, unlock results wait, as Google's arrive later, until AnswerPending.
 using System;
 using System.Collections.Generic;
 using SA.Common.Pattern;
@@ -34,6 +35,8 @@ public class GooglePlayManager : Singleton<GooglePlayManager>
 
     public string player { get; private set; }
     public readonly List<string> Achievements = new List<string>();
+    public bool answerLater;
+    readonly List<GP_AchievementResult> _pending = new List<GP_AchievementResult>();
 
     /// <summary>
     /// The stand-in's sign-in; null signs out.
@@ -58,8 +61,19 @@ public class GooglePlayManager : Singleton<GooglePlayManager>
     {
         if (player != null && !Achievements.Contains(achievementId))
             Achievements.Add(achievementId);
-        if (ActionAchievementUpdated != null)
-            ActionAchievementUpdated(new GP_AchievementResult(achievementId, player != null, player != null ? null : "not signed in"));
+        _pending.Add(new GP_AchievementResult(achievementId, player != null, player != null ? null : "not signed in"));
+        if (!answerLater)
+            AnswerPending();
+    }
+
+    public void AnswerPending()
+    {
+        foreach (GP_AchievementResult result in _pending.ToArray())
+        {
+            _pending.Remove(result);
+            if (ActionAchievementUpdated != null)
+                ActionAchievementUpdated(result);
+        }
     }
 
     public void ResetAllAchievements()

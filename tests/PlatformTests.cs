@@ -118,6 +118,14 @@ public class PlatformTests : SceneTest
         Assert.Contains("Total Achievements:", Log(MPlatform_Achievements.Instance.ANDROIDAchievementsInit));
         MPlatform_Achievements.Instance.UnlockAchievement(MPlatform_Achievements.ACH_ADD_A_FRIEND);
         Assert.True(scene.Main.PData.ArrMPlatformAchievements[MPlatform_Achievements.ACH_ADD_A_FRIEND]);
+
+        // Two unlocks in flight before Google Play answers: both confirmed results are saved.
+        GooglePlayManager.Instance.answerLater = true;
+        MPlatform_Achievements.Instance.UnlockAchievement(MPlatform_Achievements.ACH_MINIGAME_BOX);
+        MPlatform_Achievements.Instance.UnlockAchievement(MPlatform_Achievements.ACH_SELL_EMPIRE);
+        GooglePlayManager.Instance.AnswerPending();
+        Assert.True(scene.Main.PData.ArrMPlatformAchievements[MPlatform_Achievements.ACH_MINIGAME_BOX]);
+        Assert.True(scene.Main.PData.ArrMPlatformAchievements[MPlatform_Achievements.ACH_SELL_EMPIRE]);
         Assert.Contains(MPlatform_Achievements.ACH_ADD_A_FRIEND, Log(MPlatform_Achievements.Instance.ShowAllAchievements));
         Assert.False(scene.Message.activeSelf);
 

@@ -18,6 +18,7 @@ public abstract class SceneTest
         Application.platform = RuntimePlatform.Android;
         Renmera_script.IS_PRODUCTION = false;
         Renmera_script.MG_APP_IS_SANDBOX = false;
+        GooglePlayManager.Instance.answerLater = false;
     }
 
     protected static GameScene Load(Renmera_script.LEVELS level = Renmera_script.LEVELS.HOME)

@@ -47,15 +47,17 @@ public class ScreenTests : SceneTest
     [Fact]
     public void LoadingScreen_ShowsATipAndTheLevelsBackground()
     {
-        CanvasScreenSceneSplash splash = Load().Splash;
+        CanvasScreenSceneSplash splash = GameScene.Build(Renmera_script.LEVELS.HOME).Splash;
         Transform screen = splash.transform;
         string[] tips = Enumerable.Range(1, 32).Select(i => Language.GetText("RAND_SPLASH_" + i.ToString("00")) + "...").ToArray();
 
         Assert.False(splash.IsActive());
-        Assert.Contains(screen.Find("TxtLoading").GetComponent<Text>().text, tips);
 
+        // Shown before its own Start runs, as from another script's Start: it stays shown.
         splash.LoadSceneBackground(Renmera_script.LEVELS.EVENT);
+        EngineHost.Frame();
         Assert.True(splash.IsActive());
+        Assert.Contains(screen.Find("TxtLoading").GetComponent<Text>().text, tips);
         Assert.True(screen.Find("BackGround_EVENT").gameObject.activeSelf);
         Assert.False(screen.Find("BackGround_HOME").gameObject.activeSelf);
         Assert.Equal(0.3f, screen.Find("LoadingBar").GetComponent<Image>().fillAmount);
