@@ -286,13 +286,13 @@ public class ImageBankEvent : MonoBehaviour
 	/// These four getters take the theme as an argument and leave the stored theme unchanged. An
 	/// unknown key throws KeyNotFoundException rather than returning a default.
 	/// </summary>
-	public Color32 GetEventBgColor(string _strCurrentEventLevel){
-		return _eventBGColor [_strCurrentEventLevel];
+	public Color32 GetEventBgColor(string currentEventLevel){
+		return _eventBGColor [currentEventLevel];
 	}
 
 	//Metodo para coin PS material
-	public Material GetCoinParticlesMaterial(string _strCurrentEventLevel){
-		return _eventCoinPSMaterial [_strCurrentEventLevel];
+	public Material GetCoinParticlesMaterial(string currentEventLevel){
+		return _eventCoinPSMaterial [currentEventLevel];
 	}
 
 	/* Color de la escena	*/
