@@ -154,10 +154,8 @@ public class LiveOpElementGUI : MonoBehaviour
         this._txtExpireTime.text = Renmera_script.GetNiceTime(this._MainController.currentScene == Renmera_script.LEVELS.HOME ? this._MainController.PData.LiveOpCurrentTime : this._MainController.PData.EventLevels[this._MainController.levelID].LiveOpCurrentTime);
         this._txtTitle.text = Language.GetText(LiveOpsController.instance.currentLiveOp.title_token);
 
-        // This array is discarded. GetLiveOpImages returns index 0 for the scarf and index 1 for
-        // the robot.
-        Sprite[] _imgs = new Sprite[2];
-        _imgs = LiveOpsController.instance.GetLiveOpImages(LiveOpsController.instance.currentLiveOp);
+        // GetLiveOpImages returns index 0 for the scarf and index 1 for the robot.
+        Sprite[] _imgs = LiveOpsController.instance.GetLiveOpImages(LiveOpsController.instance.currentLiveOp);
         this._imgScarf.sprite = _imgs[0];
         this._imgRobot.sprite = _imgs[1];
 
