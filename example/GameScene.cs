@@ -48,7 +48,7 @@ public class GameScene
     public void OfferLiveOp(LiveOp liveOp, string type, float secondsLeft)
     {
         LiveOpsController.instance.currentLiveOp = liveOp;
-        LiveOpData data = Main.currentScene == Renmera_script.LEVELS.HOME ? Main.PData : (LiveOpData)Main.PData.EventLevels[Main.levelID];
+        LiveOpData data = Main.currentScene == Renmera_script.LEVELS.HOME ? Main.PData : Main.PData.EventLevels[Main.levelID];
         data.LiveOpCurrentType = type;
         data.LiveOpCurrentTime = secondsLeft;
         data.LiveOpCurrentShow = true;

@@ -24,7 +24,7 @@ public class LiveOpsController : MonoBehaviour
 
     void Update()
     {
-        LiveOpData data = MainController.instance.currentScene == Renmera_script.LEVELS.HOME ? MainController.instance.PData : (LiveOpData)MainController.instance.PData.EventLevels[MainController.instance.levelID];
+        LiveOpData data = MainController.instance.currentScene == Renmera_script.LEVELS.HOME ? MainController.instance.PData : MainController.instance.PData.EventLevels[MainController.instance.levelID];
         if (data.LiveOpCurrentShow && data.LiveOpCurrentTime > 0)
             data.LiveOpCurrentTime -= Time.deltaTime;
     }
